@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public class Shield : MonoBehaviour
+{
+  public ParticleSystem part;
+  public List<ParticleCollisionEvent> collisionEvents;
+
+  void Start()
+  {
+    part = GetComponent<ParticleSystem>();
+    collisionEvents = new List<ParticleCollisionEvent>();
+  }
+
+  private void FixedUpdate()
+  {
+
+  }
+
+  void OnParticleCollision(GameObject other)
+  {
+    // Fills collisionEvents with the hits against other and returns the count; the same list is
+    // reused on each call.
+    int numCollisionEvents = part.GetCollisionEvents(other, collisionEvents);
+    int i = 0;
+    while (i < numCollisionEvents)
+    {
+      Debug.Log("hit!");
+      Vector3 pos = collisionEvents[i].intersection;
+      i++;
+      if (other.tag == "EnemyAttack")
+      {
+        Destroy(other);
+        Debug.Log("attack halted!");
+      }
+    }
+  }
+}
