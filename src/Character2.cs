@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// The player character: grounded while it stands on the ground.
+public class Character2 : MonoBehaviour
+{
+  public bool grounded;
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The stand-in's world is static: tests run one at a time, and each leaves an empty world behind
+// for the next one's fields.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Scene : IDisposable
+{
+  public void Dispose() => PlayerLoop.Reset();
+
+  // An object as the scene holds it: its fields set as the inspector does before Awake.
+  protected static T Add<T>(string tag = "Untagged", Vector3 position = default, Action<T> set = null) where T : Component, new()
+  {
+    var go = new GameObject(typeof(T).Name) { tag = tag };
+    go.transform.position = position;
+    go.SetActive(false);
+    var component = go.AddComponent<T>();
+    set?.Invoke(component);
+    go.SetActive(true);
+    return component;
+  }
+
+  protected static int Count<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>().Length;
+
+  protected static void Touch(Component by, Component what) => what.gameObject.SendMessage("OnTriggerEnter", by.gameObject.AddComponent<Collider>());
+}
