@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class smallStruture : MonoBehaviour {
   public ParticleSystem Complete;
+  public GameObject winMenu;
   public bool gameWin;
   public bool path;
 
@@ -143,6 +144,7 @@ public class smallStruture : MonoBehaviour {
     {
       Debug.Log("You Win!");
       gameWin = true;
+      winMenu.SetActive(true);
     }
   }
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -13,11 +14,16 @@ public class RuinsTests : Scene
     Add<LightUp5>("Ruin5"), Add<LightUp6>("Ruin6"), Add<LightUp7>("Ruin7"),
   };
   readonly Transform player = Add<Transform>("Player");
+  readonly WinMenu1 win;
 
   public RuinsTests()
   {
     score.gameObject.AddComponent<ScoreManager>();
-    structure = Add<smallStruture>("Struture", new Vector3(3, 0, 4), s => s.Complete = complete);
+    var menu = new GameObject("Win menu");
+    menu.SetActive(false);
+    win = menu.AddComponent<WinMenu1>();
+    (win.pauseMenu, win.quitMenu, win.quitGameMenu, win.winMenu) = (new GameObject(), new GameObject(), new GameObject(), menu);
+    structure = Add<smallStruture>("Struture", new Vector3(3, 0, 4), s => (s.Complete, s.winMenu) = (complete, menu));
   }
 
   // The scene's ruins report being lit through their winN flags.
@@ -47,5 +53,23 @@ public class RuinsTests : Scene
     var spawned = Object.FindObjectsOfType<ParticleSystem>();
     Assert.Equal(2, spawned.Length);
     Assert.Equal(new Vector3(3, 0, 4), spawned[1].transform.position);
+  }
+
+  [Fact]
+  public void TouchingTheStructureOnceThePathIsOpenShowsTheWinMenu()
+  {
+    LightAll(7);
+    PlayerLoop.Run();
+    Touch(player, structure);
+    Assert.True(structure.gameWin);
+    Assert.True(win.winMenu.activeSelf);
+    Assert.Equal(0, Time.timeScale);
+    Assert.False(win.pauseMenu.activeSelf || win.quitMenu.activeSelf || win.quitGameMenu.activeSelf);
+
+    win.QuitGameButton();
+    Assert.True(win.quitGameMenu.activeSelf);
+    Assert.False(win.winMenu.activeSelf);
+    win.NewGameButton("Ruins");
+    Assert.Equal("Ruins", SceneManager.loadedScene);
   }
 }
