@@ -22,7 +22,7 @@ public class magicBeam2 : MonoBehaviour
     Aim = Aimscreen.GetComponent<RaycastingScript>();
     // Aims from SpellPoint to the raycast target; the vector is unnormalized, so farther targets
     // make the beam move faster.
-    direction = (Aim.AimTarget - SpellPoint.transform.position);
+    direction = (Aim.target - SpellPoint.transform.position);
   }
 
   public ParticleSystem Blast;
