@@ -50,9 +50,7 @@ public class RuinsTests : Scene
         Assert.False(structure.gameWin);
       }
     }
-    var spawned = Object.FindObjectsOfType<ParticleSystem>();
-    Assert.Equal(2, spawned.Length);
-    Assert.Equal(new Vector3(3, 0, 4), spawned[1].transform.position);
+    Assert.Equal(new Vector3(3, 0, 4), Assert.Single(Spawned()).transform.position);
   }
 
   [Fact]
@@ -71,5 +69,39 @@ public class RuinsTests : Scene
     Assert.False(win.winMenu.activeSelf);
     win.NewGameButton("Ruins");
     Assert.Equal("Ruins", SceneManager.loadedScene);
+  }
+
+  [Fact]
+  public void TheFloatingStoneRisesOnceThePathOpensWithDustUnlessPaused()
+  {
+    var pause = Add<PauseMenu1>("Pause");
+    var stones = Add<AudioSource>(position: new Vector3(0, 160, 0)).gameObject.AddComponent<floatingStones>();
+    (stones.dust, stones.stone, stones.floatingRocksSound) = (Add<ParticleSystem>(), new GameObject(), new AudioClip());
+    stones.stone.SetActive(false);
+    int Dust() => Spawned().Length - 1; // less the Complete effect
+
+    PlayerLoop.Run(10);
+    Assert.Equal(160, stones.transform.position.y);
+    Assert.False(stones.stone.activeSelf);
+
+    pause.gamePaused = true;
+    LightAll(7);
+    PlayerLoop.Run(10);
+    Assert.Equal(0, Dust());
+    Assert.True(stones.stone.activeSelf);
+    pause.gamePaused = false;
+    float y = stones.transform.position.y;
+    PlayerLoop.Run(10);
+    Assert.Equal(10, Dust());
+    Assert.Equal(y + 1, stones.transform.position.y, 3);
+
+    PlayerLoop.Run(100);
+    int dust = Dust();
+    y = stones.transform.position.y;
+    PlayerLoop.Run(10);
+    Assert.InRange(y, 167.2f, 167.3f);
+    Assert.Equal(y, stones.transform.position.y);
+    Assert.Equal(dust, Dust());
+    Assert.Single(stones.GetComponent<AudioSource>().played);
   }
 }

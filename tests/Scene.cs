@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -16,13 +17,18 @@ public abstract class Scene : IDisposable
     var go = new GameObject(typeof(T).Name) { tag = tag };
     go.transform.position = position;
     go.SetActive(false);
-    var component = go.AddComponent<T>();
+    var component = go.GetComponent<T>() ?? go.AddComponent<T>();
     set?.Invoke(component);
     go.SetActive(true);
     return component;
   }
 
-  protected static int Count<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>().Length;
+  protected static T[] Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>();
+
+  protected static int Count<T>() where T : UnityEngine.Object => Find<T>().Length;
+
+  // The effects that the scripts spawned, apart from the templates they copy.
+  protected static ParticleSystem[] Spawned() => Find<ParticleSystem>().Where(p => p.gameObject.name.EndsWith("(Clone)")).ToArray();
 
   protected static void Touch(Component by, Component what) => what.gameObject.SendMessage("OnTriggerEnter", by.gameObject.AddComponent<Collider>());
 }
