@@ -82,11 +82,12 @@ public class RockyEnemy : MonoBehaviour
 
     void FixedUpdate()
     {
+        float last = seconds;
         seconds = Time.fixedTime;
 
-        // True only when fixedTime is an exact multiple of attackDelay; with 1 that is each whole
-        // second.
-        if(seconds % attackDelay == 0)          //checking to see if the attack delay has passed
+        // True on the first fixed step that reaches a multiple of attackDelay; with 1 that is each
+        // whole second.
+        if(Mathf.Floor(seconds / attackDelay) > Mathf.Floor(last / attackDelay))          //checking to see if the attack delay has passed
         {
             attack = true;
             attacking = false;

@@ -25,8 +25,9 @@ public class StoneRain : MonoBehaviour
 
     void FixedUpdate()
     {
-      // fixedTime advances in fixed steps, so the modulo checks below fire only on steps that land
-      // exactly on a multiple of a period.
+      // fixedTime advances in fixed steps, so the checks below fire on the first step that reaches
+      // a multiple of a period, compared with the last step's time.
+      float last = seconds;
       seconds = Time.fixedTime;
       float xVal = Random.Range(-limit, limit);
       float zVal = Random.Range(-limit, limit);
@@ -52,7 +53,7 @@ public class StoneRain : MonoBehaviour
 
       // Every period, all five stones appear at fresh random points within plus or minus limit on
       // x and z.
-      if (seconds % period == 0)
+      if (Mathf.Floor(seconds / period) > Mathf.Floor(last / period))
       {
         stone1.SetActive(true);
         stone1.transform.position = new Vector3(xVal, height, zVal);
@@ -68,7 +69,7 @@ public class StoneRain : MonoBehaviour
 
       // This runs after the spawn block, so at common multiples (10 with the defaults) the stones
       // are hidden in that same step.
-      if (seconds % period2 == 0)
+      if (Mathf.Floor(seconds / period2) > Mathf.Floor(last / period2))
       {
         stone1.SetActive(false);
         stone2.SetActive(false);

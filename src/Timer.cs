@@ -9,8 +9,8 @@ public class Timer : MonoBehaviour
     void FixedUpdate () 
     {
     seconds = Time.fixedTime;
-    // Hides target once, on the fixed step where fixedTime is exactly one.
-    if (seconds == 1 && stop == false)
+    // Hides target once, on the first fixed step at or after one second.
+    if (seconds >= 1 && stop == false)
     {
       
       target.SetActive(false);

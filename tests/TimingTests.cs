@@ -3,13 +3,15 @@ using Xunit;
 
 public class TimingTests : Scene
 {
-  [Fact]
-  public void ThePortalPlacesThePlayerOnceAtTwoSeconds()
+  // A fixed step of 0.03 s lands on no whole second: the first step at or after it counts.
+  [Theory, InlineData(0.02f, 100), InlineData(0.03f, 101)]
+  public void ThePortalPlacesThePlayerOnceAtTwoSeconds(float fixedStep, int frames)
   {
+    Time.fixedDeltaTime = fixedStep;
     var player = Add<Transform>("Player");
     player.gameObject.SetActive(false);
     Add<PortalScript>(position: new Vector3(1, 2, 3), set: p => p.Player = player.gameObject);
-    PlayerLoop.Run(99);
+    PlayerLoop.Run(frames - 1);
     Assert.False(player.gameObject.activeSelf);
     PlayerLoop.Run();
     Assert.True(player.gameObject.activeSelf);
@@ -19,11 +21,12 @@ public class TimingTests : Scene
     Assert.Equal(Vector3.zero, player.position);
   }
 
-  [Fact]
-  public void TheTimerHidesItsTargetAtOneSecond()
+  [Theory, InlineData(0.02f, 50), InlineData(0.03f, 51)]
+  public void TheTimerHidesItsTargetAtOneSecond(float fixedStep, int frames)
   {
+    Time.fixedDeltaTime = fixedStep;
     var timer = Add<Timer>(set: t => t.target = new GameObject());
-    PlayerLoop.Run(49);
+    PlayerLoop.Run(frames - 1);
     Assert.True(timer.target.activeSelf);
     PlayerLoop.Run();
     Assert.False(timer.target.activeSelf);

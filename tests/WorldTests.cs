@@ -41,9 +41,11 @@ public class WorldTests : Scene
     Assert.False(Walking(far));
   }
 
-  [Fact]
-  public void InsideTwentyUnitsRockyStandsAttacksOncePerDelayAndSpreadsDustOnlyInItsAttack()
+  // A fixed step of 0.03 s lands on no whole second until the third.
+  [Theory, InlineData(0.02f), InlineData(0.03f)]
+  public void InsideTwentyUnitsRockyStandsAttacksOncePerDelayAndSpreadsDustOnlyInItsAttack(float fixedStep)
   {
+    Time.fixedDeltaTime = fixedStep;
     var rocky = Rocky(10);
     rocky.gravity = 0; // no ground stops its fall here
     var anim = rocky.GetComponent<Animator>();
@@ -66,13 +68,15 @@ public class WorldTests : Scene
     Assert.Equal(new Vector3(1, 2, 3), Assert.Single(Spawned()).transform.position);
   }
 
-  [Fact]
-  public void StonesRainEachPeriodAtTheirHeightsWithinTheLimitAndHideAtPeriodTwo()
+  // A fixed step of 0.03 s lands on no multiple of five: the first step after it counts.
+  [Theory, InlineData(0.02f, 250), InlineData(0.03f, 251)]
+  public void StonesRainEachPeriodAtTheirHeightsWithinTheLimitAndHideAtPeriodTwo(float fixedStep, int frames)
   {
+    Time.fixedDeltaTime = fixedStep;
     var stones = Enumerable.Range(0, 5).Select(_ => new GameObject()).ToArray();
     Add<StoneRain>(set: r => (r.stone1, r.stone2, r.stone3, r.stone4, r.stone5) = (stones[0], stones[1], stones[2], stones[3], stones[4]));
     foreach (var stone in stones) stone.SetActive(false);
-    PlayerLoop.Run(249);
+    PlayerLoop.Run(frames - 1);
     Assert.DoesNotContain(stones, s => s.activeSelf);
 
     PlayerLoop.Run();

@@ -47,6 +47,7 @@ namespace UnityEngine
   public static class Mathf
   {
     public const float Infinity = float.PositiveInfinity;
+    public static float Floor(float f) => (float)System.Math.Floor(f);
   }
 
   public static class Random

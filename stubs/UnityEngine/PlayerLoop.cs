@@ -11,6 +11,7 @@ namespace UnityEngine
     public static float time => (float)PlayerLoop.now;
     public static float deltaTime { get; internal set; }
     public static float fixedTime { get; internal set; }
+    public static float fixedDeltaTime = 0.02f;
     public static float timeScale = 1f;
   }
 
@@ -21,17 +22,16 @@ namespace UnityEngine
     internal static readonly List<(Object obj, double due)> destroys = new List<(Object, double)>();
     static int fixedSteps;
 
-    // For the host: runs frames of 0.02 s of game time, fixed steps of 0.02 s too, scaled by Time.timeScale.
+    // For the host: runs frames of 0.02 s of game time, fixed steps of Time.fixedDeltaTime, scaled by Time.timeScale.
     public static void Run(int frames = 1)
     {
       for (int i = 0; i < frames; i++)
       {
         Time.deltaTime = 0.02f * Time.timeScale;
         now += 0.02 * Time.timeScale;
-        while ((fixedSteps + 1) / 50.0 <= now + Epsilon)
+        while ((fixedSteps + 1) * (double)Time.fixedDeltaTime <= now + Epsilon)
         {
-          // Counted from the steps, so whole seconds come out exact.
-          Time.fixedTime = ++fixedSteps / 50f;
+          Time.fixedTime = (float)(++fixedSteps * (double)Time.fixedDeltaTime);
           Each(s => s.Run("FixedUpdate"));
         }
         Each(s => s.RunRepeats());
@@ -62,6 +62,7 @@ namespace UnityEngine
       now = fixedSteps = 0;
       Time.fixedTime = Time.deltaTime = 0;
       Time.timeScale = 1;
+      Time.fixedDeltaTime = 0.02f;
       Cursor.visible = true;
       SceneManagement.SceneManager.loadedScene = null;
     }
