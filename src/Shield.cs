@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public class Shield : MonoBehaviour
 {
@@ -28,7 +26,6 @@ public class Shield : MonoBehaviour
     while (i < numCollisionEvents)
     {
       Debug.Log("hit!");
-      Vector3 pos = collisionEvents[i].intersection;
       i++;
       if (other.tag == "EnemyAttack")
       {

@@ -74,12 +74,12 @@ public class BeamTests : Scene
     var shooting = Add<ParticleSystem>();
     shooting.gameObject.AddComponent<magicBeam>().Blast = blast;
     Touch(wall, touching);
-    shooting.Collide(wall.gameObject, wall.transform.position);
+    shooting.Collide(wall.gameObject);
     Assert.Empty(Spawned());
     Assert.Equal(2, Count<magicBeam>());
 
     Touch(enemy, touching);
-    shooting.Collide(enemy.gameObject, enemy.transform.position);
+    shooting.Collide(enemy.gameObject);
     Assert.Equal(2, Spawned().Length);
     Assert.All(Spawned(), b => Assert.Equal(enemy.transform.position, b.transform.position));
     Assert.Equal(0, Count<magicBeam>());
@@ -92,8 +92,8 @@ public class BeamTests : Scene
     shield.gameObject.AddComponent<Shield>();
     var attack = Add<Transform>("EnemyAttack");
     PlayerLoop.Run();
-    shield.Collide(enemy.gameObject, enemy.transform.position);
-    shield.Collide(attack.gameObject, attack.position);
+    shield.Collide(enemy.gameObject);
+    shield.Collide(attack.gameObject);
     Assert.Contains(enemy, Find<Collider>());
     Assert.DoesNotContain(attack, Find<Transform>());
   }

@@ -99,16 +99,14 @@ namespace UnityEngine
   {
     public float duration = 5f;
     GameObject hitObject;
-    Vector3 hitPoint;
 
     // Alive while its object is active and its duration has not run out since it became active.
     public bool IsAlive() => gameObject.activeInHierarchy && PlayerLoop.now - gameObject.activeSince < duration;
 
-    // For the host: its particles hit other at point; both objects' scripts are told, as in Unity.
-    public void Collide(GameObject other, Vector3 point)
+    // For the host: its particles hit other; both objects' scripts are told, as in Unity.
+    public void Collide(GameObject other)
     {
       hitObject = other;
-      hitPoint = point;
       gameObject.SendMessage("OnParticleCollision", other);
       other.SendMessage("OnParticleCollision", gameObject);
       hitObject = null;
@@ -117,15 +115,12 @@ namespace UnityEngine
     public int GetCollisionEvents(GameObject go, List<ParticleCollisionEvent> collisionEvents)
     {
       collisionEvents.Clear();
-      if (go == hitObject) collisionEvents.Add(new ParticleCollisionEvent { intersection = hitPoint });
+      if (go == hitObject) collisionEvents.Add(new ParticleCollisionEvent());
       return collisionEvents.Count;
     }
   }
 
-  public struct ParticleCollisionEvent
-  {
-    public Vector3 intersection;
-  }
+  public struct ParticleCollisionEvent { }
 
   public class AudioClip : Object { }
 
